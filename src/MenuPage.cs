@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MenuPage : MonoBehaviour
+{
+	public static int lvlscore, totalscore, currentLevel, lvlcoins;
+	public static bool CoinsPopup, fromlvlpage;
+}
