@@ -8,7 +8,6 @@ using System.Reflection;
 namespace UnityEngine;
 
 public record struct Vector2(float x, float y);
-public record struct Ray;
 public record WaitForSeconds(float seconds);
 
 public record struct Vector3(float x, float y, float z)
@@ -85,7 +84,7 @@ public class GUIText : Component { public string text; public int fontSize; }
 public class GUIStyle { }
 public class Material { public Vector2 mainTextureOffset; }
 public class Renderer : Component { public Material material = new(); }
-public class Camera : Component { public Ray ScreenPointToRay(Vector3 position) => new(); }
+public class Camera : Component { }
 public static class Screen { public static int width = 1920, height = 1080; }
 public static class Time { public static float time; }
 public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
