@@ -63,9 +63,9 @@ public class LevelFailedPage : MonoBehaviour {
 
 		resolutionIndependent();
 		
-		iTween.MoveTo(menuup.gameObject,iTween.Hash("y",upmainposs.transform.position.y,"time",1,"delay",0.02,"easetype","easeOutExpo"));
-    	iTween.MoveTo(menudown.gameObject,iTween.Hash("y",downmainposs.transform.position.y,"time",1,"delay",0.02,"easetype","easeOutExpo"));
-		iTween.MoveTo(scoreObj.gameObject,iTween.Hash("y",downmainposs.transform.position.y,"time",1,"delay",0.02,"easetype","easeOutExpo"));
+		iTween.MoveTo(menuup,iTween.Hash("y",upmainposs.transform.position.y,"time",1,"delay",0.02,"easetype","easeOutExpo"));
+    	iTween.MoveTo(menudown,iTween.Hash("y",downmainposs.transform.position.y,"time",1,"delay",0.02,"easetype","easeOutExpo"));
+		iTween.MoveTo(scoreObj,iTween.Hash("y",downmainposs.transform.position.y,"time",1,"delay",0.02,"easetype","easeOutExpo"));
 
 		StartCoroutine("forscore");
 
@@ -89,8 +89,8 @@ public class LevelFailedPage : MonoBehaviour {
 			ButtonsFuntionality(Input.mousePosition);
         }
 		// The turn is fixed per frame, so fan speed depends on frame rate.
-		left_fan.transform.Rotate(0f, 0f, 1000 * 1f);
-		right_fan.transform.Rotate(0f, 0f, 1000 * 1f);
+		left_fan.transform.Rotate(0f, 0f, 1000f);
+		right_fan.transform.Rotate(0f, 0f, 1000f);
 		menuSky1.renderer.material.mainTextureOffset = new Vector2 (Time.time * movementSpeed , 0);
 	
 	}

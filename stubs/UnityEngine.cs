@@ -29,7 +29,6 @@ public class GameObject
 	public Transform transform;
 
 	public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); scene.Add(this); }
-	public GameObject gameObject => this;
 	public GUITexture guiTexture => GetComponent<GUITexture>();
 	public Renderer renderer => GetComponent<Renderer>();
 	public T AddComponent<T>() where T : Component, new() { T c = new() { gameObject = this }; components.Add(c); return c; }
