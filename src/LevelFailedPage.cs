@@ -16,10 +16,10 @@ public class LevelFailedPage : MonoBehaviour {
 	GameObject upupposs;
 	GameObject upmainposs;
 	public Camera cam; 
-	float xval;
-	float xdashval;
-	float ydashval;
-	float zval;
+	float aspectRatio;
+	float scaledWidth;
+	float widthDivisor;
+	float heightDivisor;
 	GameObject retryBtn;
 	GameObject homeBtn;
 	public GameObject scoreObj;
@@ -157,7 +157,7 @@ public class LevelFailedPage : MonoBehaviour {
 				// screen becomes 192x96. The result is then centred with negative half offsets,
 				// and the aspect ratio is kept because both sides scale by Screen.width.
 				buttoncalculations(GUIT.pixelInset.width, GUIT.pixelInset.height, 1280, 480);
-				GUIT.pixelInset = new Rect(-(Screen.width/ydashval)/2, -(Screen.width/zval)/2,Screen.width/ydashval, Screen.width/zval);
+				GUIT.pixelInset = new Rect(-(Screen.width/widthDivisor)/2, -(Screen.width/heightDivisor)/2,Screen.width/widthDivisor, Screen.width/heightDivisor);
 			} else {
 				// Background image
 				GUIT.pixelInset = new Rect(-Screen.width/2, -Screen.height/2, Screen.width, Screen.height);
@@ -165,20 +165,20 @@ public class LevelFailedPage : MonoBehaviour {
 		}
 	}
 	
-	void xfun(float buttonwidth, float buttonheight) {
-		xval = buttonwidth/buttonheight;
+	void setAspectRatio(float buttonwidth, float buttonheight) {
+		aspectRatio = buttonwidth/buttonheight;
 	}
 	
-	void xdashfun(float buttonwidth, float pageres, float minscreen) {
-		xdashval = (buttonwidth * minscreen)/pageres;
+	void setScaledWidth(float buttonwidth, float pageres, float minscreen) {
+		scaledWidth = (buttonwidth * minscreen)/pageres;
 	}
 	
-	void ydashfun(float minscreen, float xdashval) {
-		ydashval = minscreen / xdashval;
+	void setWidthDivisor(float minscreen, float scaledWidth) {
+		widthDivisor = minscreen / scaledWidth;
 	}
 	
-	void zfun(){
-		zval = xval * ydashval;
+	void setHeightDivisor(){
+		heightDivisor = aspectRatio * widthDivisor;
 	} 
 	
 	/// <summary>
@@ -186,9 +186,9 @@ public class LevelFailedPage : MonoBehaviour {
 	/// buttonheight / pageres. minscreen cancels out of both.
 	/// </summary>
 	void buttoncalculations(float buttonwidth, float buttonheight, float pageres, float minscreen){
-		xfun(buttonwidth, buttonheight);
-		xdashfun(buttonwidth, pageres, minscreen);
-		ydashfun(minscreen, xdashval);
-		zfun();
+		setAspectRatio(buttonwidth, buttonheight);
+		setScaledWidth(buttonwidth, pageres, minscreen);
+		setWidthDivisor(minscreen, scaledWidth);
+		setHeightDivisor();
 	}
 }
