@@ -86,7 +86,7 @@ public class LevelFailedPage : MonoBehaviour {
 	void Update() {
 		if (Input.GetMouseButtonDown(0))
         {
-			ButtonsFuntionality(Input.mousePosition);
+			ButtonsFunctionality(Input.mousePosition);
         }
 		// The turn is fixed per frame, so fan speed depends on frame rate.
 		left_fan.transform.Rotate(0f, 0f, 1000f);
@@ -95,7 +95,7 @@ public class LevelFailedPage : MonoBehaviour {
 	
 	}
 	
-	void ButtonsFuntionality(Vector2 position) {
+	void ButtonsFunctionality(Vector2 position) {
 		
 		if(retryBtn.guiTexture.GetScreenRect().Contains(position)) {
 			
